@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays a scene of the example with the user's commands and returns what it printed.
+/// </summary>
+public static class Play
+{
+    /// <summary>
+    /// All that the scene printed since it was loaded.
+    /// </summary>
+    public static StringWriter Output;
+
+    public static string Scene(string scene, int seed, params string[] commands)
+    {
+        Engine.Output = Output = new StringWriter();
+        Assert.True(Host.Load(scene, seed));
+        return Run(commands);
+    }
+
+    /// <summary>
+    /// Runs the commands and returns what they printed.
+    /// </summary>
+    public static string Run(params string[] commands)
+    {
+        int before = Output.ToString().Length;
+        foreach (var command in commands)
+        {
+            Host.Run(command);
+        }
+        return Output.ToString().Substring(before);
+    }
+
+    public static string Scene(string scene, params string[] commands) => Scene(scene, 0, commands);
+
+    /// <summary>
+    /// What `show NAME` prints now.
+    /// </summary>
+    public static string Show(string name)
+    {
+        return Run("show " + name);
+    }
+
+    public static string[] Sounds(string output)
+        => output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("sound: ")).Select(l => l.Substring(7)).ToArray();
+}
