@@ -32,6 +32,8 @@ public class G2_SpawnItems : MonoBehaviour
 
     private void Start()
     {
+        audioSource = GetComponent<AudioSource>();
+
         // Seeds previousIndex so the first item differs from a random index too.
         previousIndex = Random.Range(0, levels[level].objectsPrefabs.Length);
         scoreText.text = "Score: " + score.ToString();
@@ -94,7 +96,7 @@ public class G2_SpawnItems : MonoBehaviour
     }
 
     /// <summary>
-    /// audioSource is never assigned in this class, so a set endLevelClip is read through it.
+    /// Plays endLevelClip, when set, before the level's slots hide and the next level starts.
     /// </summary>
     IEnumerator NewLevel()
     {

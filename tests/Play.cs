@@ -48,4 +48,13 @@ public static class Play
 
     public static string[] Sounds(string output)
         => output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("sound: ")).Select(l => l.Substring(7)).ToArray();
+
+    /// <summary>
+    /// The first of the names that `show` lists now.
+    /// </summary>
+    public static string Present(params string[] names)
+    {
+        string shown = Run("show");
+        return names.First(n => shown.Contains(" " + n + " "));
+    }
 }
