@@ -57,4 +57,21 @@ public static class Play
         string shown = Run("show");
         return names.First(n => shown.Contains(" " + n + " "));
     }
+
+    /// <summary>
+    /// The lines of `show` for the objects of that name, each starting with the object's #id.
+    /// </summary>
+    public static string[] Lines(string name)
+        => Run("show").Split('\n').Where(l => l.Contains(" " + name + " ")).ToArray();
+
+    public static string Id(string line) => line.Split(' ')[0];
+
+    /// <summary>
+    /// The position that `show` gives for the object, as (x, y, z).
+    /// </summary>
+    public static string Position(string name)
+    {
+        string shown = Show(name);
+        return shown.Substring(shown.IndexOf('('), shown.IndexOf(')') - shown.IndexOf('(') + 1);
+    }
 }
