@@ -103,9 +103,7 @@ public class G4_GameManager : MonoBehaviour
     /// </summary>
     public void ConfirmRobot()
     {
-        // The leg index is compared against correctHead, so a level passes only when the leg and
-        // head indices are equal.
-        if (levels[currentLevel].correctAttatch == indexAttatch && levels[currentLevel].correctHead == indexHead && levels[currentLevel].correctArms == indexArm && levels[currentLevel].correctHead == indexLeg)
+        if (levels[currentLevel].correctAttatch == indexAttatch && levels[currentLevel].correctHead == indexHead && levels[currentLevel].correctArms == indexArm && levels[currentLevel].correctLegs == indexLeg)
         {
             currentLevel++;
             UpdateLevel();
