@@ -106,6 +106,12 @@ public class G10_GameManager : MonoBehaviour
         {
             for (int j = 0; j < colorsAudio.Count; j++)
             {
+                if (colorsAudio[j].name == colorLevel[k].ToString())
+                {
+                    audioSource.clip = colorsAudio[j];
+                    audioSource.Play();
+                    yield return new WaitForSeconds(colorsAudio[j].length);
+                }
                 yield return new WaitForEndOfFrame();
             }
         }
