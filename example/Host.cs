@@ -11,9 +11,8 @@ public static class Host
 {
     public static void Main(string[] args)
     {
-        if (args.Length == 0 || !Load(args[0], args.Length > 1 && int.TryParse(args[1], out int seed) ? seed : 0))
+        if (!Load(args.FirstOrDefault() ?? "", args.Length > 1 && int.TryParse(args[1], out int seed) ? seed : 0))
         {
-            Console.WriteLine("usage: dotnet run --project example -- SCENE [SEED]; scenes: " + string.Join(" ", Scenes.All.Keys));
             return;
         }
         string line;
@@ -30,7 +29,7 @@ public static class Host
     {
         if (!Scenes.All.TryGetValue(scene, out var build))
         {
-            Engine.Output.WriteLine("unknown scene: " + scene);
+            Engine.Output.WriteLine("unknown scene: " + scene + " (dotnet run --project example -- SCENE [SEED], SCENE one of " + string.Join(" ", Scenes.All.Keys) + ")");
             return false;
         }
         Engine.Reset(seed);
@@ -135,6 +134,10 @@ public static class Host
     static void Drag(string[] words)
     {
         var dragged = Find(words[1]);
+        if (dragged == null)
+        {
+            return;
+        }
         Vector3 point;
         if (words.Length == 4)
         {
@@ -151,10 +154,6 @@ public static class Host
             point = target.transform.position;
         }
         else
-        {
-            return;
-        }
-        if (dragged == null)
         {
             return;
         }

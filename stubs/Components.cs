@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         public bool isTrigger { get; set; }
 
-        internal Vector2 Size => this is BoxCollider2D box ? box.size : Vector2.zero;
+        internal virtual Vector2 Size => Vector2.zero;
 
         internal bool Overlaps(Collider2D other)
             => Math.Abs(transform.position.x - other.transform.position.x) < (Size.x + other.Size.x) / 2
@@ -30,6 +30,8 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size { get; set; } = new Vector2(1, 1);
+
+        internal override Vector2 Size => size;
     }
 
     public abstract class Collider : Component

@@ -26,10 +26,10 @@ namespace DG.Tweening
             {
                 return true;
             }
-            double progress = duration <= 0 ? 1 : (now - startTime) / duration;
-            if (progress < 1 - 1e-4 / Math.Max(duration, 1e-4))
+            double elapsed = now - startTime;
+            if (elapsed < duration - 1e-4)
             {
-                target.position = start + (end - start) * (float)progress;
+                target.position = start + (end - start) * (float)(elapsed / duration);
                 return false;
             }
             target.position = end;

@@ -45,6 +45,7 @@ namespace UnityEngine
             time = 0;
             frame = 0;
             Input.Release();
+            Input.mousePosition = Vector3.zero;
             Random.InitState(seed);
         }
 
@@ -97,7 +98,7 @@ namespace UnityEngine
             foreach (var invoke in invokes.Where(i => i.at <= time + Epsilon).ToList())
             {
                 invokes.Remove(invoke);
-                if (invoke.owner.gameObject != null && invoke.owner.gameObject.activeInHierarchy)
+                if (invoke.owner.gameObject.activeInHierarchy)
                 {
                     Send(invoke.owner, invoke.method);
                 }
@@ -318,8 +319,10 @@ namespace UnityEngine
             else if (target is Component component)
             {
                 component.destroyed = true;
-                component.gameObject.components.Remove(component);
                 Refresh(component.gameObject);
+                component.gameObject.components.Remove(component);
+                coroutines.RemoveAll(c => c.owner == component);
+                invokes.RemoveAll(i => i.owner == component);
             }
         }
 
