@@ -61,7 +61,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
-        public bool activeSelf => active;
         public bool activeInHierarchy
             => !destroyed && active && (transform.parent is null ? !isPrefab : transform.parent.gameObject.activeInHierarchy);
 
@@ -133,7 +132,6 @@ namespace UnityEngine
 
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
-        public string tag { get => owner.tag; set => owner.tag = value; }
 
         public bool CompareTag(string other) => owner.CompareTag(other);
         public T GetComponent<T>() => owner.GetComponent<T>();
@@ -175,8 +173,6 @@ namespace UnityEngine
             parentTransform = value;
             value?.children.Add(this);
         }
-
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 
