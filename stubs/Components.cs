@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): colliders, renderers, the camera, the animator and
-// sound. Physics is only axis-aligned boxes; sound is a line `sound: NAME` on the host's output.
+// sound. Physics is only axis-aligned boxes; sound is a line `sound: NAME` (or `stop: NAME`) on the host's output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -143,17 +143,25 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
+        double? endsAt;
 
         public void Play()
         {
             if (clip != null)
             {
                 Engine.Output.WriteLine("sound: " + clip.name);
+                endsAt = Engine.time + clip.length;
             }
         }
 
+        /// <summary>A source still sounding (looping, or within its clip's length) says that it stops.</summary>
         public void Stop()
         {
+            if (endsAt.HasValue && clip != null && (loop || Engine.time < endsAt - 1e-4))
+            {
+                Engine.Output.WriteLine("stop: " + clip.name);
+            }
+            endsAt = null;
         }
     }
 

@@ -81,7 +81,8 @@ namespace UnityEngine
 
         public static void MouseUp(GameObject target) => SendToObject(target, "OnMouseUp");
 
-        /// <summary>One frame: Starts, triggers, Update, Invokes, tweens, coroutines, then pending Destroys.</summary>
+        /// <summary>One frame: Starts, triggers, Update, Invokes, tweens, coroutines, pending Destroys, then the
+        /// coroutines waiting for the end of the frame.</summary>
         public static void Step()
         {
             frame++;
@@ -112,7 +113,7 @@ namespace UnityEngine
             }
             foreach (var coroutine in coroutines.ToList())
             {
-                if (coroutines.Contains(coroutine) && coroutine.frame < frame && time >= coroutine.resumeAt - Epsilon)
+                if (coroutines.Contains(coroutine) && !coroutine.endOfFrame && coroutine.frame < frame && time >= coroutine.resumeAt - Epsilon)
                 {
                     Advance(coroutine);
                 }
@@ -122,6 +123,13 @@ namespace UnityEngine
                 DestroyNow(doomed);
             }
             destroyQueue.Clear();
+            foreach (var coroutine in coroutines.Where(c => c.endOfFrame).ToList())
+            {
+                if (coroutines.Contains(coroutine))
+                {
+                    Advance(coroutine);
+                }
+            }
             Input.Release();
         }
 
@@ -242,6 +250,7 @@ namespace UnityEngine
             }
             coroutine.frame = frame;
             coroutine.resumeAt = coroutine.routine.Current is WaitForSeconds wait ? time + wait.seconds : 0;
+            coroutine.endOfFrame = coroutine.routine.Current is WaitForEndOfFrame;
         }
 
         static void RunTriggers()
@@ -318,6 +327,7 @@ namespace UnityEngine
             }
             else if (target is Component component)
             {
+                (component as AudioSource)?.Stop();
                 component.destroyed = true;
                 Refresh(component.gameObject);
                 component.gameObject.components.Remove(component);
@@ -332,6 +342,7 @@ namespace UnityEngine
             objects.Remove(gameObject);
             foreach (var component in gameObject.components)
             {
+                (component as AudioSource)?.Stop();
                 component.destroyed = true;
             }
             coroutines.RemoveAll(c => c.owner.destroyed);

@@ -213,6 +213,7 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal int frame;
         internal double resumeAt;
+        internal bool endOfFrame;
     }
 
     public class WaitForSeconds

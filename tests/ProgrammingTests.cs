@@ -46,6 +46,16 @@ public class ProgrammingTests
     }
 
     [Fact]
+    public void PA_AStopBlockStopsTheLoopingSound()
+    {
+        Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "dclick Som", "drag PlayBackgroundSound1 AreaDeProgramacao");
+        Play.Run("dclick Movimento", "drag Wait1Sec AreaDeProgramacao", "dclick Som", "drag StopAll AreaDeProgramacao");
+
+        Assert.DoesNotContain("stop: Som1", Play.Run("wait 1", "key A", "wait 0.5"));
+        Assert.Contains("stop: Som1", Play.Run("wait 0.6"));
+    }
+
+    [Fact]
     public void PA_OneTouchHoldsTheProgramUntilThePadIsClicked()
     {
         Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "drag OneTouch AreaDeProgramacao");

@@ -10,7 +10,7 @@ public class RouteTests
     [Fact]
     public void G6_TheSecondRobotReplaysTheRouteAndWinsOnTheFinish()
     {
-        Play.Scene("G6", 3, "wait 0.1");
+        Play.Scene("G6", 3);
         float[] robot = Position("Robo"), finish = Position("Chegada");
         int columns = (int)((finish[0] - robot[0]) / 2), rows = (int)((finish[1] - robot[1]) / 2);
         Assert.NotEqual((0, 0), (columns, rows));
