@@ -43,7 +43,7 @@ public static partial class Scenes
         var cable = Make("Cabo", 0, 0);
         var cableBase = Make("Base", 0, 0, cable.transform);
         cableBase.AddComponent<SpriteRenderer>();
-        var plug = Draggable("Plugue", 0, 0, cable.transform);
+        var plug = Draggable("Plugue", Vector3.zero, cable.transform);
         plug.AddComponent<DoubleClick>();
         var placeCable = plug.AddComponent<G5_PlaceCable>();
         var socket = Make("Tomada", 0, 0, cable.transform);
@@ -57,6 +57,6 @@ public static partial class Scenes
         Set(lineCable, "endPoint", plug.transform);
         Set(manager, "cablePrefab", Prefab(cable));
 
-        Button("Confirmar", Quadrantes.Quadrante39, 0, 0, manager.ConfirmCables);
+        Button("Confirmar", Quadrantes.Quadrante39, manager.ConfirmCables);
     }
 }

@@ -18,18 +18,18 @@ public static partial class Scenes
         var colors = new List<G10_Cor>();
         for (int i = 0; i < order.Length; i++)
         {
-            var color = Make(order[i].ToString(), -7 + 2 * i, 0);
+            var color = Make(order[i].ToString(), Quadrantes.Quadrante21 + i);
             color.AddComponent<DoubleClick>();
-            color.AddComponent<AudioSource>();
             var cor = color.AddComponent<G10_Cor>();
             cor.cor = order[i];
             cor.quadrante = Quadrantes.Quadrante21 + i;
+            Set(cor, "objectSound", Sound("Cores/" + order[i]));
             color.SetActive(false);
             colors.Add(cor);
         }
         Set(gameManager, "colors", colors);
         Set(gameManager, "colorsAudio", order.Select(c => Sound("Cores/" + c)).ToList());
-        Button("Repetir", Quadrantes.Quadrante41, 0, -4, gameManager.PlaySequence);
+        Button("Repetir", Quadrantes.Quadrante41, gameManager.PlaySequence);
     }
 
     static void G11()
@@ -43,15 +43,15 @@ public static partial class Scenes
             for (int i = 0; i < pieces; i++)
             {
                 string name = puzzle.ToString() + (char)('A' + i);
-                var slot = Make("Encaixe" + name, -4 + 4 * i, 2, level.transform);
+                var slot = Make("Encaixe" + name, Quadrantes.Quadrante13 + 2 * i, level.transform);
                 slot.AddComponent<BoxCollider2D>();
                 slot.AddComponent<DoubleClick>();
                 var slotPiece = slot.AddComponent<G11_SlotPiece>();
-                slotPiece.quadrante = Quadrantes.Quadrante13 + 4 * i;
-                var piece = Draggable("Peca" + name, 4 - 4 * i, -3, level.transform);
+                slotPiece.quadrante = Quadrantes.Quadrante13 + 2 * i;
+                var piece = Draggable("Peca" + name, At(Quadrantes.Quadrante47 - 2 * i), level.transform);
                 piece.AddComponent<DoubleClick>();
                 var g11Piece = piece.AddComponent<G11_Piece>();
-                g11Piece.quadrante = Quadrantes.Quadrante43 - 4 * i;
+                g11Piece.quadrante = Quadrantes.Quadrante47 - 2 * i;
                 Set(g11Piece, "correctSlot", slotPiece);
             }
             level.SetActive(false);

@@ -16,7 +16,7 @@ public static partial class Scenes
         foreach (var (name, field, count, y) in parts)
         {
             var sprites = Enumerable.Range(1, count).Select(i => new Sprite { name = name + i }).ToList();
-            var image = Make(name, 0, y).AddComponent<SpriteRenderer>();
+            var image = Make(name, -1, y).AddComponent<SpriteRenderer>();
             image.sprite = sprites[0];
             Set(manager, field + "Image", image);
             Set(manager, field + "Parts", sprites);
@@ -26,15 +26,15 @@ public static partial class Scenes
             new G4_Levels { correctHead = 2, correctArms = 0, correctLegs = 1, correctAttatch = 1, announced = "Monte um robô com a cabeça 3, os braços 1, as pernas 2 e o acessório 2" },
             new G4_Levels { correctHead = 1, correctArms = 2, correctLegs = 2, correctAttatch = 0, announced = "Monte um robô com a cabeça 2, os braços 3, as pernas 3 e o acessório 1" },
         };
-        Button("ProximaCabeca", Quadrantes.Quadrante15, 3, 2, manager.NextHead);
-        Button("AnteriorCabeca", Quadrantes.Quadrante12, -3, 2, manager.PreviousHead);
-        Button("ProximoBraco", Quadrantes.Quadrante25, 3, 0, manager.NextArm);
-        Button("AnteriorBraco", Quadrantes.Quadrante22, -3, 0, manager.PreviousArm);
-        Button("ProximaPerna", Quadrantes.Quadrante35, 3, -2, manager.NextLeg);
-        Button("AnteriorPerna", Quadrantes.Quadrante32, -3, -2, manager.PreviousLeg);
-        Button("ProximoAcessorio", Quadrantes.Quadrante45, 3, -4, manager.NextAttatch);
-        Button("AnteriorAcessorio", Quadrantes.Quadrante42, -3, -4, manager.PreviousAttatch);
-        Button("Confirmar", Quadrantes.Quadrante50, 6, -4, manager.ConfirmRobot);
+        Button("ProximaCabeca", Quadrantes.Quadrante17, manager.NextHead);
+        Button("AnteriorCabeca", Quadrantes.Quadrante13, manager.PreviousHead);
+        Button("ProximoBraco", Quadrantes.Quadrante27, manager.NextArm);
+        Button("AnteriorBraco", Quadrantes.Quadrante23, manager.PreviousArm);
+        Button("ProximaPerna", Quadrantes.Quadrante37, manager.NextLeg);
+        Button("AnteriorPerna", Quadrantes.Quadrante33, manager.PreviousLeg);
+        Button("ProximoAcessorio", Quadrantes.Quadrante47, manager.NextAttatch);
+        Button("AnteriorAcessorio", Quadrantes.Quadrante43, manager.PreviousAttatch);
+        Button("Confirmar", Quadrantes.Quadrante50, manager.ConfirmRobot);
     }
 
     static void G7()
@@ -44,12 +44,13 @@ public static partial class Scenes
         var slots = new G7_SlotGrid[30];
         for (int i = 0; i < 30; i++)
         {
-            var cell = Make(((CartesianPlan)i).ToString(), -5 + 2 * (i % 6), 4 - 2 * (i / 6));
+            var quadrante = (Quadrantes)(i / 6 * 10 + i % 6);
+            var cell = Make(((CartesianPlan)i).ToString(), quadrante);
             cell.AddComponent<SpriteRenderer>();
             cell.AddComponent<DoubleClick>();
             slots[i] = cell.AddComponent<G7_SlotGrid>();
             slots[i].index = (CartesianPlan)i;
-            slots[i].quadrante = (Quadrantes)i;
+            slots[i].quadrante = quadrante;
         }
         Set(manager, "slots", slots);
         Set(manager, "levels", new List<G7_Level>

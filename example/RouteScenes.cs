@@ -17,11 +17,11 @@ public static partial class Scenes
         trail.AddComponent<SpriteRenderer>();
         Set(manager, "trail", Prefab(trail));
         Set(manager, "moveDuration", 0.5f);
-        Button("Cima", Quadrantes.Quadrante09, 0, 0, manager.DoGoUp);
-        Button("Esquerda", Quadrantes.Quadrante18, 0, 0, manager.DoGoLeft);
-        Button("Direita", Quadrantes.Quadrante20, 0, 0, manager.DoGoRigth);
-        Button("Baixo", Quadrantes.Quadrante29, 0, 0, manager.DoGoDown);
-        Button("Confirmar", Quadrantes.Quadrante40, 0, 0, manager.ConfirmRoute);
+        Button("Cima", Quadrantes.Quadrante09, manager.DoGoUp);
+        Button("Esquerda", Quadrantes.Quadrante18, manager.DoGoLeft);
+        Button("Direita", Quadrantes.Quadrante20, manager.DoGoRigth);
+        Button("Baixo", Quadrantes.Quadrante29, manager.DoGoDown);
+        Button("Confirmar", Quadrantes.Quadrante40, manager.ConfirmRoute);
     }
 
     static void G8()
@@ -41,10 +41,10 @@ public static partial class Scenes
             block.quadrante = quadrante;
             block.type = TypeOfBlock.Ground;
         }
-        Button("Esquerda", Quadrantes.Quadrante06, 0, 0, manager.DoGoLeft);
-        Button("Direita", Quadrantes.Quadrante07, 0, 0, manager.DoGoRigth);
-        Button("PuloEsquerda", Quadrantes.Quadrante08, 0, 0, manager.DoJumpLeft);
-        Button("PuloDireita", Quadrantes.Quadrante09, 0, 0, manager.DoJumpRigth);
-        Button("Confirmar", Quadrantes.Quadrante10, 0, 0, manager.ConfirmRoute);
+        Button("Esquerda", Quadrantes.Quadrante06, manager.DoGoLeft);
+        Button("Direita", Quadrantes.Quadrante07, manager.DoGoRigth);
+        Button("PuloEsquerda", Quadrantes.Quadrante08, manager.DoJumpLeft);
+        Button("PuloDireita", Quadrantes.Quadrante09, manager.DoJumpRigth);
+        Button("Confirmar", Quadrantes.Quadrante10, manager.ConfirmRoute);
     }
 }

@@ -21,34 +21,34 @@ public static partial class Scenes
         {
             new G2_Levels
             {
-                slots = new[] { G2Slot("SlotRobo", Category.Robot, -4), G2Slot("SlotPeca", Category.MechanicalPiece, 0), G2Slot("SlotEletronico", Category.Eletronic, 4) },
+                slots = new[] { G2Slot("SlotRobo", Category.Robot, Quadrantes.Quadrante13), G2Slot("SlotPeca", Category.MechanicalPiece, Quadrantes.Quadrante15), G2Slot("SlotEletronico", Category.Eletronic, Quadrantes.Quadrante17) },
                 objectsPrefabs = new[] { G2Item("Robo", Category.Robot), G2Item("Engrenagem", Category.MechanicalPiece), G2Item("Chip", Category.Eletronic) },
                 totalObjects = 2,
             },
             new G2_Levels
             {
-                slots = new[] { G2Slot("SlotSensor", Category.Sensor, -4), G2Slot("SlotAtuador", Category.Actuator, 4) },
+                slots = new[] { G2Slot("SlotSensor", Category.Sensor, Quadrantes.Quadrante14), G2Slot("SlotAtuador", Category.Actuator, Quadrantes.Quadrante16) },
                 objectsPrefabs = new[] { G2Item("Sensor", Category.Sensor), G2Item("Atuador", Category.Actuator) },
                 totalObjects = 2,
             },
         };
     }
 
-    static GameObject G2Slot(string name, Category category, float x)
+    static GameObject G2Slot(string name, Category category, Quadrantes quadrante)
     {
-        var slot = Make(name, x, 3);
+        var slot = Make(name, quadrante);
         slot.AddComponent<BoxCollider2D>();
         slot.AddComponent<DoubleClick>();
         var g2Slot = slot.AddComponent<G2_Slot>();
         g2Slot.category = category;
-        g2Slot.quadrante = Quadrantes.Quadrante15 + (int)x;
+        g2Slot.quadrante = quadrante;
         slot.SetActive(false);
         return slot;
     }
 
     static GameObject G2Item(string name, Category category)
     {
-        var item = Draggable(name, 0, 0);
+        var item = Draggable(name, Vector3.zero);
         item.AddComponent<DoubleClick>();
         item.AddComponent<AudioSource>();
         var g2Item = item.AddComponent<G2_Item>();
@@ -61,26 +61,26 @@ public static partial class Scenes
     {
         Common();
         var manager = Make("G9_GameManager", 0, 4).AddComponent<G9_GameManager>();
-        var spawn = Make("Spawn", 0, -3);
+        var spawn = Make("Spawn", Quadrantes.Quadrante45);
         Set(manager, "spawnPosition", spawn.transform);
         Set(manager, "timerText", Text("Timer", 0, 5));
         Set(manager, "levels", new List<G9_Levels> { new G9_Levels { time = 75 } });
         var objects = new List<GameObject>();
-        foreach (var (name, category, x) in new[] { ("Cabo", G9_Category.Cable, -4f), ("Motor", G9_Category.Motor, 0f), ("Sensor", G9_Category.Sensor, 4f) })
+        foreach (var (name, category, quadrante) in new[] { ("Cabo", G9_Category.Cable, Quadrantes.Quadrante13), ("Motor", G9_Category.Motor, Quadrantes.Quadrante15), ("Sensor", G9_Category.Sensor, Quadrantes.Quadrante17) })
         {
-            var item = Draggable(name, 0, -3);
+            var item = Draggable(name, spawn.transform.position);
             item.AddComponent<DoubleClick>();
             var g9Item = item.AddComponent<G9_Item>();
             g9Item.Category = category;
             g9Item.quadrante = Quadrantes.Quadrante45;
             objects.Add(Prefab(item));
 
-            var slot = Make("Caixa" + name, x, 2);
+            var slot = Make("Caixa" + name, quadrante);
             slot.AddComponent<BoxCollider2D>();
             slot.AddComponent<DoubleClick>();
             var g9Slot = slot.AddComponent<G9_Slot>();
             g9Slot.Category = category;
-            g9Slot.quadrante = Quadrantes.Quadrante25 + (int)x;
+            g9Slot.quadrante = quadrante;
         }
         Set(manager, "objects", objects.ToArray());
     }

@@ -27,7 +27,7 @@ public class G1Tests
 
         Assert.Contains("Ainda faltam tasks para serem finalizados", Play.Run("drag EntradaCabo2 0 -1"));
         Assert.Matches(@"speed=0\s*$", Play.Show("Motor"));
-        Assert.Contains("(1.00, -3.00, 0.00)", Play.Show("EntradaCabo2"));
+        Assert.Contains("(-1.00, -4.00, 0.00)", Play.Show("EntradaCabo2"));
 
         Play.Run("key Alpha2");
         Assert.Matches(@"speed=0\s*$", Play.Show("Motor"));

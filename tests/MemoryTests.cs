@@ -13,28 +13,30 @@ public class MemoryTests
         string first = Colours(Play.Scene("G10", 2, "wait 1")).Single();
         string[] heard = Play.Sounds(Play.Run("dclick " + first, "wait 3"));
 
-        Assert.Equal(new[] { "SFX_Click", "SFX_Click", "Quadrante" + (21 + System.Array.IndexOf(Shown, first)) }, heard.Take(3));
-        Assert.Equal(2, heard.Skip(3).Count());
-        Assert.Equal(first, heard[3]);
+        Assert.Equal(new[] { "SFX_Click", "SFX_Click", "Quadrante" + (21 + System.Array.IndexOf(Shown, first)), first }, heard.Take(4));
+        Assert.Equal(2, heard.Skip(4).Count());
+        Assert.Equal(first, heard[4]);
     }
 
     [Fact]
-    public void G10_AWrongColourStartsOverWithOneNewColour()
+    public void G10_AWrongColourStartsOverWithOneNewColourHeardAfterAClickedColoursQuadrantAndName()
     {
         string first = Colours(Play.Scene("G10", 2, "wait 1")).Single();
         string wrong = Shown.First(c => c != first);
         Play.Run("dclick " + wrong);
         Assert.Equal(3, Play.Run("show").Split('\n').Count(l => Shown.Any(c => l.Contains(" " + c + " "))));
 
-        Assert.Single(Colours(Play.Run("click Vermelho", "wait 3")));
+        string[] heard = Play.Sounds(Play.Run("click Vermelho", "wait 3"));
+        Assert.Equal(new[] { "SFX_Click", "Quadrante21", "Vermelho" }, heard.Take(3));
+        Assert.Single(heard.Skip(3), c => Shown.Contains(c));
     }
 
     [Fact]
     public void G11_PiecesSnapOnTheirSlotsAndAFinishedPuzzleShowsTheNext()
     {
         Play.Scene("G11", "drag Peca1A Encaixe1B", "drag Peca1B 0 0");
-        Assert.Equal("(4.00, -3.00, 0.00)", Play.Position("Peca1A"));
-        Assert.Equal("(0.00, -3.00, 0.00)", Play.Position("Peca1B"));
+        Assert.Equal("(3.00, -4.00, 0.00)", Play.Position("Peca1A"));
+        Assert.Equal("(-1.00, -4.00, 0.00)", Play.Position("Peca1B"));
 
         Assert.Contains("Ainda falta peças", Play.Run("drag Peca1A Encaixe1A"));
         Play.Run("drag Peca1A 0 0");

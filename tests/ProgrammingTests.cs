@@ -5,13 +5,28 @@ public class ProgrammingTests
 {
     static string Palette(string name) => Play.Id(Play.Lines(name).Single(l => l.Contains(", 4.00, 0.00)")));
 
+    /// <summary>
+    /// Drags each block ("Category/Block") into the programming area, opening its category when another is open.
+    /// </summary>
+    static void Program(params string[] blocks)
+    {
+        string open = null;
+        foreach (var block in blocks.Select(b => b.Split('/')))
+        {
+            if (block[0] != open)
+            {
+                Play.Run("dclick " + (open = block[0]));
+            }
+            Play.Run("drag " + block[1] + " AreaDeProgramacao");
+        }
+    }
+
     [Fact]
     public void PA_ALoop3BeforeRightMakesThreeMovesThenTheSoundPlays()
     {
-        Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "drag Loop3 AreaDeProgramacao", "drag Right AreaDeProgramacao");
-        Play.Run("dclick Som", "drag PlaySound1 AreaDeProgramacao");
+        Play.Scene("PA");
+        Program("Movimento/Start", "Controle/Loop3", "Movimento/Right", "Som/PlaySound1");
         Assert.Contains("RGBA(1.000, 1.000, 1.000, 0.500)", Play.Show("Movimento"));
-
         string output = Play.Run("key A");
         int moves = 0;
         bool moving = false;
@@ -32,36 +47,37 @@ public class ProgrammingTests
     [Fact]
     public void PA_ASecondStartAndADropOutsideAreDestroyedAndTheRestCloseUp()
     {
-        Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "drag Right AreaDeProgramacao", "drag Up AreaDeProgramacao");
-        string placedRight = Play.Id(Play.Lines("Right").Single(l => l.Contains("-3.00, 0.00)")));
+        Play.Scene("PA");
+        Program("Movimento/Start", "Movimento/Right", "Movimento/Up");
+        string placedRight = Play.Id(Play.Lines("Right").Single(l => l.Contains("-4.00, 0.00)")));
 
         Play.Run("drag " + Palette("Start") + " AreaDeProgramacao", "drag " + Palette("Right") + " 0 0");
         Assert.Equal(2, Play.Lines("Start").Length);
         Assert.Equal(2, Play.Lines("Right").Length);
 
         Play.Run("drag " + placedRight + " 0 0");
-        Assert.Equal(new[] { "(-4.00, -3.00, 0.00)", "(-2.00, -3.00, 0.00)" },
-            Play.Lines("Start").Concat(Play.Lines("Up")).Select(l => l.Substring(l.IndexOf('('), l.IndexOf(')') - l.IndexOf('(') + 1)).Where(p => p.Contains("-3.00")));
+        Assert.Equal(new[] { "(-9.00, -4.00, 0.00)", "(-7.00, -4.00, 0.00)" },
+            Play.Lines("Start").Concat(Play.Lines("Up")).Select(l => l.Substring(l.IndexOf('('), l.IndexOf(')') - l.IndexOf('(') + 1)).Where(p => p.Contains("-4.00, 0")));
         Assert.Single(Play.Lines("Right"));
     }
 
     [Fact]
     public void PA_AStopBlockStopsTheLoopingSound()
     {
-        Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "dclick Som", "drag PlayBackgroundSound1 AreaDeProgramacao");
-        Play.Run("dclick Movimento", "drag Wait1Sec AreaDeProgramacao", "dclick Som", "drag StopAll AreaDeProgramacao");
+        Play.Scene("PA");
+        Program("Movimento/Start", "Som/PlayBackgroundSound1", "Controle/Wait1Sec", "Parar/StopSound1", "Controle/Wait1Sec");
 
         Assert.DoesNotContain("stop: Som1", Play.Run("wait 1", "key A", "wait 0.5"));
         Assert.Contains("stop: Som1", Play.Run("wait 0.6"));
     }
 
     [Fact]
-    public void PA_OneTouchHoldsTheProgramUntilThePadIsClicked()
+    public void PA_DoubleTouchHoldsTheProgramUntilThePadIsDoubleClicked()
     {
-        Play.Scene("PA", "dclick Movimento", "drag Start AreaDeProgramacao", "drag OneTouch AreaDeProgramacao");
-        Play.Run("dclick Som", "drag PlaySound1 AreaDeProgramacao");
+        Play.Scene("PA");
+        Program("Movimento/Start", "Controle/DoubleTouch", "Som/PlaySound1");
 
-        Assert.DoesNotContain("sound: Som1", Play.Run("key A", "wait 3"));
-        Assert.Contains("sound: Som1", Play.Run("click Toque", "wait 0.1"));
+        Assert.DoesNotContain("sound: Som1", Play.Run("key A", "wait 3", "click Toque", "wait 1"));
+        Assert.Contains("sound: Som1", Play.Run("dclick Toque", "wait 0.1"));
     }
 }

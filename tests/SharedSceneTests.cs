@@ -6,7 +6,7 @@ using Xunit;
 public class SharedSceneTests
 {
     [Fact]
-    public void DD_DroppedOnItsTargetItSnapsAndPlacesElsewhereItGoesBack()
+    public void DD_DroppedOnItsTargetItSnapsElsewhereItGoesBackAndWithNoTargetTheNearestPointTakesIt()
     {
         string output = Play.Scene("DD", "drag Objeto1 PontoB");
         Assert.Contains("(-4.00, 0.00, 0.00)", Play.Show("Objeto1"));
@@ -15,6 +15,9 @@ public class SharedSceneTests
         output = Play.Scene("DD", "drag Objeto1 PontoA");
         Assert.Contains("(4.00, 0.00, 0.00)", Play.Show("Objeto1"));
         Assert.Contains("sound: VoceAcertou", output);
+
+        Play.Run("drag Objeto2 4 -1.8");
+        Assert.Contains("(4.00, -3.00, 0.00)", Play.Show("Objeto2"));
     }
 
     [Fact]
@@ -30,9 +33,9 @@ public class SharedSceneTests
     public void G15_PluggedPortsListTheirPowerAndWrongPortsSendTheEndBack()
     {
         Play.Scene("G15", "drag Entrada1 Porta3");
-        Assert.Contains("(-3.00, -3.00, 0.00)", Play.Show("Entrada1"));
+        Assert.Contains("(-3.00, -4.00, 0.00)", Play.Show("Entrada1"));
         Play.Run("drag Entrada1 Porta0", "drag Entrada2 Porta0");
-        Assert.Contains("(3.00, -3.00, 0.00)", Play.Show("Entrada2"));
+        Assert.Contains("(3.00, -4.00, 0.00)", Play.Show("Entrada2"));
 
         Play.Run("drag Entrada2 Porta2");
         foreach (var button in new[] { "Mais0", "Mais0", "Mais0", "Mais2" })
@@ -57,6 +60,23 @@ public class SharedSceneTests
 
         Assert.Equal(new[] { "SFX_Click", "SFX_Click", "Quadrante11", "Quadrante12" }, Play.Sounds(Play.Run("click Mais0", "click Mais1", "wait 1.5")));
         Assert.Equal(2, ended);
+    }
+
+    [Fact]
+    public void EveryScene_WhatSpeaksAQuadrantStandsAloneOnItsPlace()
+    {
+        foreach (var scene in Scenes.All.Keys)
+        {
+            Play.Scene(scene, "wait 1");
+            // The track carries G2's item away from where it was built.
+            var speaking = Object.FindObjectsOfType<QuadranteItems>().Where(i => !(i is G2_Item)).ToList();
+            foreach (var item in speaking)
+            {
+                int place = (int)item.quadrante;
+                Assert.True(new Vector3(-9 + 2 * (place % 10), 4 - 2 * (place / 10)) == item.transform.position, scene + " " + item.name + " " + item.quadrante);
+            }
+            Assert.Equal(speaking.Count, speaking.Select(i => i.quadrante).Distinct().Count());
+        }
     }
 
     [Fact]

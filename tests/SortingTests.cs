@@ -58,12 +58,12 @@ public class SortingTests
         Play.Scene("G9", "wait 0.1");
         Assert.Contains("text=\"1:15\"", Play.Show("Timer"));
         string item = Play.Present("Cabo(Clone)", "Motor(Clone)", "Sensor(Clone)");
-        Assert.Contains("(0.00, -3.00, 0.00)", Play.Show(item));
+        Assert.Contains("(-1.00, -4.00, 0.00)", Play.Show(item));
         string slot = "Caixa" + item.Replace("(Clone)", "");
         string wrongSlot = slot == "CaixaMotor" ? "CaixaSensor" : "CaixaMotor";
 
         Assert.Contains("Errou", Play.Run("drag " + item + " " + wrongSlot));
-        Assert.Contains("(0.00, -3.00, 0.00)", Play.Show(item));
+        Assert.Contains("(-1.00, -4.00, 0.00)", Play.Show(item));
 
         Play.Run("drag " + item + " " + slot, "wait 0.9");
         Assert.Contains("text=\"1:14\"", Play.Show("Timer"));
