@@ -168,10 +168,6 @@ public static class Host
     static void Show(GameObject shown)
     {
         string line = "#" + shown.GetInstanceID() + " " + shown.name + " " + shown.transform.position;
-        if (shown.TryGetComponent(out QuadranteItems item))
-        {
-            line += " " + item.quadrante;
-        }
         if (shown.TryGetComponent(out SpriteRenderer sprite))
         {
             line += (sprite.sprite != null ? " sprite=" + sprite.sprite.name : "") + " color=" + sprite.color;

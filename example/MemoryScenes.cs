@@ -49,7 +49,6 @@ public static partial class Scenes
                 var slotPiece = slot.AddComponent<G11_SlotPiece>();
                 slotPiece.quadrante = Quadrantes.Quadrante13 + 2 * i;
                 var piece = Draggable("Peca" + name, At(Quadrantes.Quadrante47 - 2 * i), level.transform);
-                piece.AddComponent<DoubleClick>();
                 var g11Piece = piece.AddComponent<G11_Piece>();
                 g11Piece.quadrante = Quadrantes.Quadrante47 - 2 * i;
                 Set(g11Piece, "correctSlot", slotPiece);

@@ -16,7 +16,6 @@ public static partial class Scenes
         var trail = Make("Rastro", 0, 0);
         trail.AddComponent<SpriteRenderer>();
         Set(manager, "trail", Prefab(trail));
-        Set(manager, "moveDuration", 0.5f);
         Button("Cima", Quadrantes.Quadrante09, manager.DoGoUp);
         Button("Esquerda", Quadrantes.Quadrante18, manager.DoGoLeft);
         Button("Direita", Quadrantes.Quadrante20, manager.DoGoRigth);
@@ -28,18 +27,16 @@ public static partial class Scenes
     {
         Common();
         Grid();
-        var start = At(Quadrantes.Quadrante32);
         var manager = Make("G8_GameManager", 0, 6).AddComponent<G8_GameManager>();
-        Set(manager, "movementRegister", Make("Marcador", start.x, start.y).transform);
-        Set(manager, "robot", Make("Robo", start.x, start.y).transform);
+        Set(manager, "movementRegister", Make("Marcador", Quadrantes.Quadrante32).transform);
+        Set(manager, "robot", Make("Robo", Quadrantes.Quadrante32).transform);
         Set(manager, "robotPosIndex", Quadrantes.Quadrante32);
-        Set(manager, "finish", Make("Chegada", At(Quadrantes.Quadrante38).x, At(Quadrantes.Quadrante38).y).transform);
+        Set(manager, "finish", Make("Chegada", Quadrantes.Quadrante38).transform);
         foreach (var quadrante in new[] { Quadrantes.Quadrante34, Quadrantes.Quadrante41, Quadrantes.Quadrante42, Quadrantes.Quadrante43,
             Quadrantes.Quadrante44, Quadrantes.Quadrante45, Quadrantes.Quadrante46, Quadrantes.Quadrante47, Quadrantes.Quadrante48, Quadrantes.Quadrante50 })
         {
             var block = Make("Bloco" + quadrante.ToString().Substring(9), 0, 0).AddComponent<G8_TypeOfBlock>();
             block.quadrante = quadrante;
-            block.type = TypeOfBlock.Ground;
         }
         Button("Esquerda", Quadrantes.Quadrante06, manager.DoGoLeft);
         Button("Direita", Quadrantes.Quadrante07, manager.DoGoRigth);

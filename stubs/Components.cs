@@ -7,13 +7,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum CollisionDetectionMode2D { Discrete, Continuous }
+    public enum CollisionDetectionMode2D { Continuous }
 
     public class Rigidbody2D : Component
     {
         public bool isKinematic { get; set; }
         public CollisionDetectionMode2D collisionDetectionMode { get; set; }
-        public float gravityScale { get; set; } = 1;
+        public float gravityScale { get; set; }
     }
 
     public abstract class Collider2D : Behaviour
@@ -98,7 +98,7 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public string sortingLayerName { get; set; } = "Default";
+        public string sortingLayerName { get; set; }
     }
 
     public class MeshRenderer : Renderer

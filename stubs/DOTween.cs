@@ -38,7 +38,7 @@ namespace DG.Tweening
         }
     }
 
-    public static class ShortcutExtensions
+    public static class TweenExtensions
     {
         public static Tween DOMove(this Transform target, Vector3 endValue, float duration)
         {

@@ -368,27 +368,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Unity's loader leaves no serialized event or list empty: so does AddComponent here.</summary>
+        /// <summary>Unity's loader leaves no serialized event empty: so does AddComponent here.</summary>
         internal static void FillSerializedFields(Component component)
         {
-            if (component.GetType().Assembly == typeof(Engine).Assembly)
+            foreach (var field in SerializedFields(component.GetType()).Where(f => f.FieldType == typeof(UnityEvent) && f.GetValue(component) is null))
             {
-                return;
-            }
-            foreach (var field in SerializedFields(component.GetType()).Where(f => f.GetValue(component) is null))
-            {
-                if (field.FieldType == typeof(UnityEvent))
-                {
-                    field.SetValue(component, new UnityEvent());
-                }
-                else if (field.FieldType.IsArray)
-                {
-                    field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType(), 0));
-                }
-                else if (typeof(IList).IsAssignableFrom(field.FieldType))
-                {
-                    field.SetValue(component, Activator.CreateInstance(field.FieldType));
-                }
+                field.SetValue(component, new UnityEvent());
             }
         }
 
@@ -461,9 +446,6 @@ namespace UnityEngine
         {
             switch (value)
             {
-                case null:
-                case string _:
-                    return value;
                 case Object reference:
                     return map.TryGetValue(reference, out var counterpart) ? counterpart : reference;
                 case UnityEvent unityEvent:
@@ -477,22 +459,8 @@ namespace UnityEngine
                         arrayCopy.SetValue(CopyValue(array.GetValue(i), map), i);
                     }
                     return arrayCopy;
-                case IList list:
-                    var listCopy = (IList)Activator.CreateInstance(list.GetType());
-                    foreach (var item in list)
-                    {
-                        listCopy.Add(CopyValue(item, map));
-                    }
-                    return listCopy;
             }
-            var type = value.GetType();
-            if (type.IsPrimitive || type.IsEnum || type.Assembly == typeof(Engine).Assembly || type.Assembly == typeof(object).Assembly)
-            {
-                return value;
-            }
-            var copy = Activator.CreateInstance(type);
-            CopyFields(value, copy, map);
-            return copy;
+            return value;
         }
     }
 }

@@ -136,7 +136,6 @@ namespace UnityEngine
         public bool CompareTag(string other) => owner.CompareTag(other);
         public T GetComponent<T>() => owner.GetComponent<T>();
         public bool TryGetComponent<T>(out T component) => owner.TryGetComponent(out component);
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
         public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
     }
 

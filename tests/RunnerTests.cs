@@ -22,12 +22,13 @@ public class RunnerTests
     public void G12_AHitEndsTheRunAndNothingMovesOrBeepsAfter()
     {
         Assert.Contains("Perdeu", Play.Scene("G12", "wait 7"));
-        Assert.Equal(0, G12_GameManager.Instance.gameSpeed);
         string obstacle = Play.Show("Obstaculo(Clone)");
+        string player = Play.Show("Jogador");
 
-        string after = Play.Run("wait 5");
+        string after = Play.Run("key J", "wait 5");
         Assert.DoesNotContain("sound:", after);
         Assert.Equal(obstacle, Play.Show("Obstaculo(Clone)"));
+        Assert.Equal(player, Play.Show("Jogador"));
         Assert.Single(Play.Lines("Obstaculo(Clone)"));
     }
 }

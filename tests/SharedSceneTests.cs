@@ -48,7 +48,7 @@ public class SharedSceneTests
     [Fact]
     public void QuadrantReadout_NameThenObjectSoundThenTheEndUnlessAnotherItemCutsIn()
     {
-        Play.Scene("G15", "click");
+        Play.Scene("G15");
         var button = Engine.ActiveObjects().First(o => o.name == "Mais0").GetComponent<Quadrantes_Button>();
         typeof(QuadranteItems).GetField("objectSound", BindingFlags.Instance | BindingFlags.NonPublic)
             .SetValue(button, Resources.Load("Sounds/VoceAcertou"));
