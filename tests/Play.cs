@@ -69,9 +69,10 @@ public static class Play
     /// <summary>
     /// The position that `show` gives for the object, as (x, y, z).
     /// </summary>
-    public static string Position(string name)
-    {
-        string shown = Show(name);
-        return shown.Substring(shown.IndexOf('('), shown.IndexOf(')') - shown.IndexOf('(') + 1);
-    }
+    public static string Position(string name) => Place(Show(name));
+
+    /// <summary>
+    /// The position in a line of `show`, as (x, y, z).
+    /// </summary>
+    public static string Place(string shown) => shown.Substring(shown.IndexOf('('), shown.IndexOf(')') - shown.IndexOf('(') + 1);
 }

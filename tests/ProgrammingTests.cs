@@ -57,7 +57,7 @@ public class ProgrammingTests
 
         Play.Run("drag " + placedRight + " 0 0");
         Assert.Equal(new[] { "(-9.00, -4.00, 0.00)", "(-7.00, -4.00, 0.00)" },
-            Play.Lines("Start").Concat(Play.Lines("Up")).Select(l => l.Substring(l.IndexOf('('), l.IndexOf(')') - l.IndexOf('(') + 1)).Where(p => p.Contains("-4.00, 0")));
+            Play.Lines("Start").Concat(Play.Lines("Up")).Select(Play.Place).Where(p => p.Contains("-4.00, 0")));
         Assert.Single(Play.Lines("Right"));
     }
 

@@ -72,8 +72,7 @@ public class SharedSceneTests
             var speaking = Object.FindObjectsOfType<QuadranteItems>().Where(i => !(i is G2_Item)).ToList();
             foreach (var item in speaking)
             {
-                int place = (int)item.quadrante;
-                Assert.True(new Vector3(-9 + 2 * (place % 10), 4 - 2 * (place / 10)) == item.transform.position, scene + " " + item.name + " " + item.quadrante);
+                Assert.True(Scenes.At(item.quadrante) == item.transform.position, scene + " " + item.name + " " + item.quadrante);
             }
             Assert.Equal(speaking.Count, speaking.Select(i => i.quadrante).Distinct().Count());
         }
