@@ -16,8 +16,8 @@ public class PA_ProgrammingArea : MonoBehaviour
 
     public void SetPositionBlock(PA_Blocks block)
     {
-        // When every slot is full, the dropped block is destroyed.
-        if(blocks.Count < slots.Count)
+        // When every slot is full, a dropped new block is destroyed.
+        if(blocks.Count < slots.Count || blocks.Contains(block))
         {
             if (!blocks.Contains(block))
             {

@@ -62,6 +62,24 @@ public class ProgrammingTests
     }
 
     [Fact]
+    public void PA_InAFullAreaAClickLeavesAPlacedBlockOnItsSlotAndANewBlockIsDestroyed()
+    {
+        Play.Scene("PA");
+        Program("Movimento/Start", "Movimento/Up", "Movimento/Down", "Movimento/Right", "Movimento/Left",
+            "Movimento/JumpRight", "Movimento/JumpLeft");
+        string[] Placed() => Play.Run("show").Split('\n').Where(l => l.Contains("-4.00, 0.00) color=")).ToArray();
+        string placedUp = Play.Id(Placed().Single(l => l.Contains(" Up ")));
+
+        Assert.Contains("sound: Quadrante03", Play.Run("wait 1", "click " + placedUp, "wait 1.5"));
+        Assert.Contains(Placed(), l => l.StartsWith(placedUp + " Up (-7.00, -4.00, 0.00)"));
+        Assert.Equal(7, Placed().Length);
+
+        Play.Run("drag " + Palette("Down") + " AreaDeProgramacao");
+        Assert.Equal(7, Placed().Length);
+        Assert.Equal(2, Play.Lines("Down").Length);
+    }
+
+    [Fact]
     public void PA_AStopBlockStopsTheLoopingSound()
     {
         Play.Scene("PA");
