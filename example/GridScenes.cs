@@ -28,7 +28,7 @@ public static partial class Scenes
         Set(gridCreator, "levels", new List<G3_Levels>
         {
             new G3_Levels { widht = 3, heigh = 3, qtdCorrectItems = 2, indexCorrectItem = 0 },
-            new G3_Levels { widht = 2, heigh = 2, qtdCorrectItems = 1, indexCorrectItem = 1 },
+            new G3_Levels { widht = 3, heigh = 2, qtdCorrectItems = 1, indexCorrectItem = 1 },
         });
     }
 

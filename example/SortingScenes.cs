@@ -68,7 +68,7 @@ public static partial class Scenes
         var objects = new List<GameObject>();
         foreach (var (name, category, quadrante) in new[] { ("Cabo", G9_Category.Cable, Quadrantes.Quadrante13), ("Motor", G9_Category.Motor, Quadrantes.Quadrante15), ("Sensor", G9_Category.Sensor, Quadrantes.Quadrante17) })
         {
-            var item = Draggable(name, spawn.transform.position);
+            var item = Draggable(name, Vector3.zero);
             item.AddComponent<DoubleClick>();
             var g9Item = item.AddComponent<G9_Item>();
             g9Item.Category = category;

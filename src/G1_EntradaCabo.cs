@@ -53,6 +53,11 @@ public class G1_EntradaCabo : QuadranteItems
         {
             if (dragAndDrop.OverlapObject.TryGetComponent(out G1_Port port))
             {
+                // Moved straight onto another port, the end first leaves the old one.
+                if (portConnected != port)
+                {
+                    PlugOfPort();
+                }
                 portConnected = port;
                 portConnected.entradaCabo = this;
                 transform.position = portConnected.transform.position;

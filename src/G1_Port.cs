@@ -20,7 +20,7 @@ public class G1_Port : MonoBehaviour
     public UnityEvent onPlugInPort;
     public UnityEvent onPlugOffPort;
 
-    private void Start()
+    private void Awake()
     {
         // The parent must carry a G1_Tool, or Tool stays null and plugging in fails.
         tool = transform.parent.GetComponent<G1_Tool>();

@@ -51,6 +51,7 @@ public class G2_SpawnItems : MonoBehaviour
 
         // Score is per level and resets at every level start.
         score = 0;
+        scoreText.text = "Score: " + score.ToString();
         SpawnItem();
     }
 

@@ -59,11 +59,11 @@ public class G3_GridCreator : MonoBehaviour
         #endregion
 
         #region //completar a grid com itens errados
-        // Note: the outer loop runs width times and the inner height times, while qi advances
-        // along a row. So a row spans height cells, then jumps 10 - width.
-        for (int y = 1; y <= width; y++)
+        // The outer loop runs height times and the inner width times, while qi advances along a
+        // row. So a row spans width cells, then jumps 10 - width.
+        for (int y = 1; y <= height; y++)
         {
-            for (int x = 0; x < height; x++)// for que corre para todos os itens no SlotnoGrid
+            for (int x = 0; x < width; x++)// for que corre para todos os itens no SlotnoGrid
 
             {
                 #region//gerando um index aleatorio para os itens errados               

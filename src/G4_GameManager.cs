@@ -103,7 +103,7 @@ public class G4_GameManager : MonoBehaviour
     /// </summary>
     public void ConfirmRobot()
     {
-        if (levels[currentLevel].correctAttatch == indexAttatch && levels[currentLevel].correctHead == indexHead && levels[currentLevel].correctArms == indexArm && levels[currentLevel].correctLegs == indexLeg)
+        if (currentLevel < levels.Count && levels[currentLevel].correctAttatch == indexAttatch && levels[currentLevel].correctHead == indexHead && levels[currentLevel].correctArms == indexArm && levels[currentLevel].correctLegs == indexLeg)
         {
             currentLevel++;
             UpdateLevel();

@@ -65,6 +65,7 @@ public class G5_GameManager : MonoBehaviour
 
     public void ConfirmCables()
     {
+        if (currentLevel >= qtdCables.Count) return;
         cablesConnected = 0;
         for (int i = 0; i < cables.Count; i++)
         {

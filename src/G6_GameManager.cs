@@ -60,8 +60,8 @@ public class G6_GameManager : MonoBehaviour
 
     private void Update()
     {
-        // canMove blocks new input while a step tween is running; the public Do* methods do not
-        // check it.
+        // canMove blocks new input while a step tween is running; the steps check it too, for the
+        // public Do* methods.
         if (Input.GetKeyDown(KeyCode.W) && canMove) StartCoroutine(GoUp());
         if (Input.GetKeyDown(KeyCode.A) && canMove) StartCoroutine(GoLeft());
         if (Input.GetKeyDown(KeyCode.S) && canMove) StartCoroutine(GoDown());
@@ -86,7 +86,7 @@ public class G6_GameManager : MonoBehaviour
         {
             string tempName = slot.GetComponent<QuadranteSlot>().quadrante.ToString();
             int tempPosition = int.Parse(tempName.Substring(tempName.Length - 2));
-            if (tempPosition == currentPosition)
+            if (tempPosition == currentPosition && canMove)
             {
                 canMove = false;
                 // State updates only when the tween finishes, so the position, route and trail
@@ -112,7 +112,7 @@ public class G6_GameManager : MonoBehaviour
         {
             string tempName = slot.GetComponent<QuadranteSlot>().quadrante.ToString();
             int tempPosition = int.Parse(tempName.Substring(tempName.Length - 2));
-            if (tempPosition == currentPosition)
+            if (tempPosition == currentPosition && canMove)
             {
                 canMove = false;
                 robot.DOMove(slot.transform.position, moveDuration).OnComplete(() =>
@@ -140,7 +140,7 @@ public class G6_GameManager : MonoBehaviour
         {
             string tempName = slot.GetComponent<QuadranteSlot>().quadrante.ToString();
             int tempPosition = int.Parse(tempName.Substring(tempName.Length - 2));
-            if (tempPosition == currentPosition)
+            if (tempPosition == currentPosition && canMove)
             {
                 canMove = false;
                 robot.DOMove(slot.transform.position, moveDuration).OnComplete(() =>
@@ -164,7 +164,7 @@ public class G6_GameManager : MonoBehaviour
         {
             string tempName = slot.GetComponent<QuadranteSlot>().quadrante.ToString();
             int tempPosition = int.Parse(tempName.Substring(tempName.Length - 2));
-            if (tempPosition == currentPosition)
+            if (tempPosition == currentPosition && canMove)
             {
                 canMove = false;
                 robot.DOMove(slot.transform.position, moveDuration).OnComplete(() =>
@@ -204,8 +204,8 @@ public class G6_GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks a random start cell and a random finish cell. Every cell, including the start cell, is
-    /// added to robotSlots.
+    /// Picks a random start cell and a random finish cell. Every cell but the start cell is added to
+    /// robotSlots.
     /// </summary>
     private void RandomPosition()
     {
@@ -217,10 +217,11 @@ public class G6_GameManager : MonoBehaviour
         robot.position = slots[ran].position;
         AIrobot.position = robot.position;
         slots[ran].GetComponent<QuadranteSlot>().used = true;
+        robotSlots.Remove(slots[ran]);
         robotPosIndex = slots[ran].GetComponent<QuadranteSlot>().quadrante;
         ran = Random.Range(0, slots.Count);
-        // Only one reroll is made, so the finish can still fall on the start cell.
-        if (slots[ran].GetComponent<QuadranteSlot>().used)
+        // Rerolls until the finish falls off the start cell.
+        while (slots[ran].GetComponent<QuadranteSlot>().used)
         {
             ran = Random.Range(0, slots.Count);
         }

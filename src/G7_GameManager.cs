@@ -12,6 +12,10 @@ public class G7_GameManager : MonoBehaviour
     private int currentLevel;
     [SerializeField] private G7_SlotGrid[] slots;
     /// <summary>
+    /// True once PopulateGrid has marked every ship cell of the level; until then a shot is ignored.
+    /// </summary>
+    public bool populated;
+    /// <summary>
     /// These counters are not reset between levels; they carry leftovers, and ships longer than 3
     /// are not counted at all.
     /// </summary>
@@ -49,6 +53,7 @@ public class G7_GameManager : MonoBehaviour
             }
             yield return new WaitForEndOfFrame();
         }
+        populated = true;
     }
 
     public void CheckEndGame(CartesianPlan slot)
@@ -57,6 +62,7 @@ public class G7_GameManager : MonoBehaviour
     }
     private IEnumerator StartNewGame()
     {
+        populated = false;
         foreach (var item in slots)
         {
             item.ResetSlot();

@@ -20,6 +20,7 @@ public class G7_SlotGrid : QuadranteItems
     }
     private void CheckSlot()
     {
+        if (!gameManager.populated) return;
         // Each cell can be shot only once until ResetSlot, so a hit is never counted twice.
         if (!shooted)
         {

@@ -48,7 +48,7 @@ public class G9_GameManager : MonoBehaviour
         // The pick happens at once, and instantiation waits until the end of the frame.
         yield return new WaitForEndOfFrame();
 
-        var obj = Instantiate(objects[newObject]);
+        var obj = Instantiate(objects[newObject], spawnPosition.position, Quaternion.identity);
         obj.GetComponent<G9_Item>().gm = this;
         obj.transform.position = spawnPosition.position;
     }

@@ -21,5 +21,7 @@ public class G1Tests
 
         Play.Run("key Alpha5");
         Assert.Contains("speed=0.6", Play.Show("Motor"));
+
+        Assert.Contains("Ainda faltam tasks para serem finalizados", Play.Run("drag EntradaCabo2 Porta3"));
     }
 }

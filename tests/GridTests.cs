@@ -16,7 +16,8 @@ public class GridTests
         Assert.Equal(7, Play.Run("show").Split('\n').Count(l => l.Contains("(Clone)")));
 
         Play.Run("dclick " + right[1], "wait 1");
-        Assert.Equal(4, Play.Run("show").Split('\n').Count(l => l.Contains("(Clone)")));
+        Assert.Equal(new[] { "(1.00, 0.00, 0.00)", "(1.00, 2.00, 0.00)", "(3.00, 0.00, 0.00)", "(3.00, 2.00, 0.00)", "(5.00, 0.00, 0.00)", "(5.00, 2.00, 0.00)" },
+            Play.Run("show").Split('\n').Where(l => l.Contains("(Clone)")).Select(l => Play.Place(l.Replace("(Clone)", ""))).OrderBy(p => p));
         Assert.Contains("Acabou as fases", Play.Run("dclick " + Play.Id(Play.Lines("Porca(Clone)").Single()), "wait 1"));
         Assert.DoesNotContain("(Clone)", Play.Run("show"));
     }

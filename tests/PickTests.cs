@@ -27,7 +27,7 @@ public class PickTests
     [Fact]
     public void G7_HitsTurnGreenMissesRedAndAllShipsFoundStartTheNextLevel()
     {
-        Play.Scene("G7", "wait 3", "dclick B2", "dclick A1");
+        Play.Scene("G7", "dclick E4", "wait 3", "dclick B2", "dclick A1");
         Assert.Contains(Green, Play.Show("B2"));
         Assert.Contains(Red, Play.Show("A1"));
         Assert.Contains("Campo já checado", Play.Run("dclick A1"));

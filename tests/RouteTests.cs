@@ -15,7 +15,9 @@ public class RouteTests
         int columns = (int)((finish[0] - robot[0]) / 2), rows = (int)((finish[1] - robot[1]) / 2);
         Assert.NotEqual((0, 0), (columns, rows));
         var keys = Enumerable.Repeat(columns > 0 ? "D" : "A", System.Math.Abs(columns)).Concat(Enumerable.Repeat(rows > 0 ? "W" : "S", System.Math.Abs(rows)));
-        foreach (var key in keys)
+        string button = columns > 0 ? "Direita" : columns < 0 ? "Esquerda" : rows > 0 ? "Cima" : "Baixo";
+        Play.Run("dclick " + button, "dclick " + button, "wait 0.6");
+        foreach (var key in keys.Skip(1))
         {
             Play.Run("key " + key, "wait 0.6");
         }
