@@ -37,15 +37,15 @@ public class G2_Item : QuadranteItems
         // same key press.
         if (Input.GetKeyDown(KeyCode.Q))
         {
-            StartCoroutine(CheckCategoryHibrid(Category.Robot));
+            StartCoroutine(CheckCategoryHybrid(Category.Robot));
         }
         if (Input.GetKeyDown(KeyCode.W))
         {
-            StartCoroutine(CheckCategoryHibrid(Category.MechanicalPiece));
+            StartCoroutine(CheckCategoryHybrid(Category.MechanicalPiece));
         }
         if (Input.GetKeyDown(KeyCode.E))
         {
-            StartCoroutine(CheckCategoryHibrid(Category.Eletronic));
+            StartCoroutine(CheckCategoryHybrid(Category.Eletronic));
         }
     }
 
@@ -75,7 +75,7 @@ public class G2_Item : QuadranteItems
         }
     }
 
-    IEnumerator CheckCategoryHibrid(Category category)
+    IEnumerator CheckCategoryHybrid(Category category)
     {
         audioSource.clip = Resources.Load("Sounds/SFX_Click") as AudioClip;
         audioSource.Play();

@@ -83,13 +83,13 @@ public class G3_GridCreator : MonoBehaviour
                 // Cells already holding a correct item are skipped but still advance qi.
                 if (!quadranteSlot.used)
                 {
-                    GameObject gameObjectt = Instantiate(possibleItems[wrongIndex]);
-                    gameObjectt.transform.position = qg.slots[qi - 1].position;  //define a posicao do slot
-                    gameObjectt.GetComponent<G3_Item>().quadrante = quadranteSlot.quadrante;
+                    GameObject item = Instantiate(possibleItems[wrongIndex]);
+                    item.transform.position = qg.slots[qi - 1].position;  //define a posicao do slot
+                    item.GetComponent<G3_Item>().quadrante = quadranteSlot.quadrante;
 
                     quadranteSlot.used = true;
                     slotsUsed.Add(quadranteSlot);
-                    itemsList.Add(gameObjectt);
+                    itemsList.Add(item);
 
                     yield return new WaitForEndOfFrame();
                 }

@@ -19,9 +19,9 @@ public class G7_GameManager : MonoBehaviour
     /// These counters are not reset between levels; they carry leftovers, and ships longer than 3
     /// are not counted at all.
     /// </summary>
-    private int lenghtOne;
-    private int lenghtTwo;
-    private int lenghtThree;
+    private int lengthOne;
+    private int lengthTwo;
+    private int lengthThree;
 
     private void Start()
     {
@@ -36,9 +36,9 @@ public class G7_GameManager : MonoBehaviour
     {
         for (int i = 0; i < levels[currentLevel].ships.Length; i++)
         {
-            if (levels[currentLevel].ships[i].slots.Length == 1) lenghtOne++;
-            if (levels[currentLevel].ships[i].slots.Length == 2) lenghtTwo++;
-            if (levels[currentLevel].ships[i].slots.Length == 3) lenghtThree++;
+            if (levels[currentLevel].ships[i].slots.Length == 1) lengthOne++;
+            if (levels[currentLevel].ships[i].slots.Length == 2) lengthTwo++;
+            if (levels[currentLevel].ships[i].slots.Length == 3) lengthThree++;
             for (int j = 0; j < levels[currentLevel].ships[i].slots.Length; j++)
             {
                 foreach (var shot in slots)
@@ -97,9 +97,9 @@ public class G7_GameManager : MonoBehaviour
                     // The break only leaves the cell loop, so later ships are still scanned for
                     // this coordinate.
                     if (!allFound) break;
-                    if (levels[currentLevel].ships[i].slots.Length == 1) lenghtOne--;
-                    if (levels[currentLevel].ships[i].slots.Length == 2) lenghtTwo--;
-                    if (levels[currentLevel].ships[i].slots.Length == 3) lenghtThree--;
+                    if (levels[currentLevel].ships[i].slots.Length == 1) lengthOne--;
+                    if (levels[currentLevel].ships[i].slots.Length == 2) lengthTwo--;
+                    if (levels[currentLevel].ships[i].slots.Length == 3) lengthThree--;
                     break;
                 }
                 yield return new WaitForEndOfFrame();
@@ -108,7 +108,7 @@ public class G7_GameManager : MonoBehaviour
         }
         // The one-second pause lets the hit colour show before the board resets.
         yield return new WaitForSeconds(1f);
-        if(lenghtOne <= 0 && lenghtTwo <= 0 && lenghtThree <= 0)
+        if(lengthOne <= 0 && lengthTwo <= 0 && lengthThree <= 0)
         {
             currentLevel++;
             if (currentLevel < levels.Count) StartCoroutine(StartNewGame());

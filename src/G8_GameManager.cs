@@ -21,10 +21,10 @@ public class G8_GameManager : MonoBehaviour
     private List<Quadrantes> positions = new List<Quadrantes>();
 
     /// <summary>
-    /// fallindDown stays true while a drop from CheckIfHasGround plays, and isMoving while a step
+    /// fallingDown stays true while a drop from CheckIfHasGround plays, and isMoving while a step
     /// plays. Either one makes a new move do nothing.
     /// </summary>
-    private bool fallindDown;
+    private bool fallingDown;
     private bool isMoving;
 
     private IEnumerator Start()
@@ -92,7 +92,7 @@ public class G8_GameManager : MonoBehaviour
     /// </summary>
     public IEnumerator GoLeft()
     {
-        if (!fallindDown && !isMoving)
+        if (!fallingDown && !isMoving)
         {
             var index = robotPosIndex.ToString();
             var moveIndex = int.Parse(index.Substring(index.Length - 2));
@@ -126,7 +126,7 @@ public class G8_GameManager : MonoBehaviour
 
     public IEnumerator GoRight()
     {
-        if (!fallindDown && !isMoving)
+        if (!fallingDown && !isMoving)
         {
             var index = robotPosIndex.ToString();
             var moveIndex = int.Parse(index.Substring(index.Length - 2));
@@ -155,7 +155,7 @@ public class G8_GameManager : MonoBehaviour
 
     public IEnumerator JumpLeft()
     {
-        if (!fallindDown && !isMoving)
+        if (!fallingDown && !isMoving)
         {
             var index = robotPosIndex.ToString();
             var moveIndex = int.Parse(index.Substring(index.Length - 2));
@@ -186,7 +186,7 @@ public class G8_GameManager : MonoBehaviour
 
     public IEnumerator JumpRight()
     {
-        if (!fallindDown && !isMoving)
+        if (!fallingDown && !isMoving)
         {
             var index = robotPosIndex.ToString();
             var moveIndex = int.Parse(index.Substring(index.Length - 2));
@@ -234,12 +234,12 @@ public class G8_GameManager : MonoBehaviour
 
             if (quaIndex == moveIndex && !slot.GetComponent<QuadranteSlot>().used)
             {
-                fallindDown = true;
+                fallingDown = true;
                 movementRegister.DOMove(slot.transform.position, moveDuration).OnComplete(() =>
                 {
                     robotPosIndex = slot.GetComponent<QuadranteSlot>().quadrante;
                     positions.Add(slot.GetComponent<QuadranteSlot>().quadrante);
-                    fallindDown = false;
+                    fallingDown = false;
                     StartCoroutine(CheckIfHasGround(quaIndex));
                 });
                 yield break;
