@@ -266,12 +266,7 @@ public class G8_GameManager : MonoBehaviour
             {
                 if (slot.quadrante == positions[i])
                 {
-                    int count = 0;
-
-                    robot.DOMove(slot.transform.position, moveDuration).OnComplete(() =>
-                    {
-                        count++;
-                    });
+                    robot.DOMove(slot.transform.position, moveDuration);
 
                     break;
                 }

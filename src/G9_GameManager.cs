@@ -64,7 +64,7 @@ public class G9_GameManager : MonoBehaviour
         if ((seconds / 60f) >= 1)
         {
             minutes = (seconds - (seconds % 60)) / 60;
-            timerText.text = (minutes).ToString() + ":" + (seconds % 60).ToString();
+            timerText.text = minutes.ToString() + ":" + (seconds % 60).ToString();
         }
         else
         {

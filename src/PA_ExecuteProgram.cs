@@ -311,7 +311,7 @@ public class PA_ExecuteProgram : MonoBehaviour
             Destroy(audio);
         }
 
-        map.transform.position = new Vector3(0, 0, 0);
+        map.transform.position = Vector3.zero;
         play = false;
         canStart = false;
     }
@@ -338,7 +338,7 @@ public class PA_ExecuteProgram : MonoBehaviour
                 executing = false;
                 // Each move snaps the map back to the origin when it ends, so moves never build
                 // up.
-                map.transform.position = new Vector3(0, 0, 0);
+                map.transform.position = Vector3.zero;
 
             });
         }
@@ -347,7 +347,7 @@ public class PA_ExecuteProgram : MonoBehaviour
             map.DOMove(new Vector3(map.position.x , map.position.y + moveY), timePerAction).OnComplete(() =>
             {
                 executing = false;
-                map.transform.position = new Vector3(0, 0, 0);
+                map.transform.position = Vector3.zero;
 
             });
         }
@@ -356,7 +356,7 @@ public class PA_ExecuteProgram : MonoBehaviour
             map.DOMove(new Vector3(map.position.x - moveX, map.position.y), timePerAction).OnComplete(() =>
             {
                 executing = false;
-                map.transform.position = new Vector3(0, 0, 0);
+                map.transform.position = Vector3.zero;
             });
         }
         if (direction == BlockType.Left)
@@ -364,7 +364,7 @@ public class PA_ExecuteProgram : MonoBehaviour
             map.DOMove(new Vector3(map.position.x + moveX, map.position.y), timePerAction).OnComplete(() =>
             {
                 executing = false;
-                map.transform.position = new Vector3(0, 0, 0);
+                map.transform.position = Vector3.zero;
             });
         }
         if (direction == BlockType.JumpRight)
@@ -375,7 +375,7 @@ public class PA_ExecuteProgram : MonoBehaviour
                 map.DOMove(new Vector3(map.position.x - moveX, map.position.y + moveY), timePerAction / 2).OnComplete(() =>
                 {
                     executing = false;
-                    map.transform.position = new Vector3(0, 0, 0);
+                    map.transform.position = Vector3.zero;
                 });
             });
         }
@@ -386,7 +386,7 @@ public class PA_ExecuteProgram : MonoBehaviour
                 map.DOMove(new Vector3(map.position.x + moveX, map.position.y + moveY), timePerAction / 2).OnComplete(() =>
                 {
                     executing = false;
-                    map.transform.position = new Vector3(0, 0, 0);
+                    map.transform.position = Vector3.zero;
                 });
             });
         }

@@ -12,7 +12,7 @@ public class Script_Test : MonoBehaviour
 
     void Awake()
     {
-        transform.position = new Vector3(0, 0, 0);
+        transform.position = Vector3.zero;
 
         // Thin cylinder that marks the current target.
         GameObject targetObject = GameObject.CreatePrimitive(PrimitiveType.Cylinder);
@@ -31,8 +31,7 @@ public class Script_Test : MonoBehaviour
 
     void Update()
     {
-        float spd = speed * Time.deltaTime;
-        transform.position = Vector3.MoveTowards(transform.position, target.position, spd);
+        transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
 
         // Once it arrives, the target flips to the opposite point, from (0.8,0,0.8) to
         // (-0.8,0,-0.8), so the object moves back and forth.
